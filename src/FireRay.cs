@@ -88,7 +88,7 @@ public class FireRay : MonoBehaviour {
 		count = 0;
 		dest_count = 0;
 		dest_count1 = 0;
-		killed_enimies = 0;
+		Enemyfacing.killed_enemies = 0;
 		portal = GameObject.Find("GreenPortal(Clone)" );
 		newWave = false;
 		num = 0;
