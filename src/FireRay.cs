@@ -125,6 +125,7 @@ public class FireRay : MonoBehaviour {
 				audio.PlayOneShot(gunShot);
 			}
 			bullet_count-=3;
+			count=count+1;
 			bulletLabel.GetComponent<dfLabel>().Text=bullet_count.ToString()+ " X";
 			
 			Ray ray=new Ray(new Vector3(transform.position.x,transform.position.y,transform.position.z-0.9f),transform.forward);
@@ -135,7 +136,6 @@ public class FireRay : MonoBehaviour {
 				point = hit.point;
 				Destroy(Instantiate(bulletHole,hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal)), 0.3f);
 				flash=Instantiate(muzzleflash,f_position.transform.position,player.transform.rotation) as GameObject;
-				count=count+1;
 				playerMove.SetBool("Fire",true);
 				StartCoroutine (wait());
 				if(hit.collider.tag=="enemy")
@@ -209,10 +209,9 @@ public class FireRay : MonoBehaviour {
 					StartCoroutine (eWait());
 					Destroy (enemy2,6f);
 				}
-				// Fire.fire is cleared only when the ray hits something, so a shot into empty
-				// space leaves it set and the next frame fires again.
-				Fire.fire=false;
 			}
+			// A press is one shot, whether the ray hits or misses.
+			Fire.fire=false;
 			// hit keeps the last successful raycast, so a miss can count another hit on the Tanker
 			// or Barrels that were struck earlier.
 			if(hit.collider != null && hit.collider.name=="Tanker")
@@ -307,6 +306,7 @@ public class FireRay : MonoBehaviour {
 			{
 				audio.PlayOneShot(emptyFire);
 			}
+			Fire.fire=false;
 		}
 		if(bullet_count<4)
 		{

@@ -17,7 +17,7 @@ public class PlayerHit : MonoBehaviour {
 	int rand;
 	double time;
 	public static bool over=false;
-	bool once=true,Once2;
+	bool once=true,Once2=true;
 	Vector3 position;
 	void Start ()
 	{
@@ -84,7 +84,6 @@ public class PlayerHit : MonoBehaviour {
 	}
 	void HeyzabAd()
 	{
-		// Once2 is never assigned, so it starts false and neither ad branch runs.
 		if(HZVideoAd.isAvailable() && Once2)
 		{
 			HZVideoAd.show();
