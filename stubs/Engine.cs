@@ -60,7 +60,11 @@ namespace UnityEngine
 		public GameObject gameObject => this;
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-		public void SetActive(bool value) => active = value;
+		public void SetActive(bool value)
+		{
+			active = value;
+			if (!value) Scene.jobs.RemoveAll(j => !j.owner.gameObject.activeInHierarchy);
+		}
 		public Animation animation => GetComponent<Animation>();
 		public AudioSource audio => GetComponent<AudioSource>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
