@@ -7,12 +7,12 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each job as a player runs it from the host, checked on the game's own state.</summary>
-public class JobTests
+/// <summary>Starts the game at the menu through the host, as a player does, with the log kept.</summary>
+public abstract class HostTest
 {
 	readonly StringWriter log = new StringWriter();
 
-	public JobTests()
+	protected HostTest()
 	{
 		Console.SetError(log);
 		Console.SetOut(new StringWriter());
@@ -21,18 +21,23 @@ public class JobTests
 		Host.Start();
 	}
 
-	static void Run(params string[] lines)
+	protected static void Run(params string[] lines)
 	{
 		foreach (string line in lines) Host.Run(line);
 	}
 
-	static void Level() => Run("click Play", "click Ready", "click Start");
-	static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
-	static bool Visible(string name) => Find<dfControl>(name).IsVisible;
-	static string Text(string name) => Find<dfLabel>(name).Text;
+	protected static void Level() => Run("click Play", "click Ready", "click Start");
+	protected static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
+	protected static bool Visible(string name) => Find<dfControl>(name).IsVisible;
+	protected static string Text(string name) => Find<dfLabel>(name).Text;
+	protected int Count(string line) => log.ToString().Split('\n').Count(l => l.Trim() == line);
+}
+
+/// <summary>Each job as a player runs it from the host, checked on the game's own state.</summary>
+public class JobTests : HostTest
+{
 	static float Health => Find<dfProgressBar>("Health").Value;
 	static int Soldiers => UnityEngine.Object.FindObjectsOfType<Enemyfacing>().Count(e => e.name == "Soldier(Clone)");
-	int Count(string line) => log.ToString().Split('\n').Count(l => l.Trim() == line);
 
 	[Fact]
 	public void MenuStartStartsAdsSoundMusicAndTimeWithTheCheatOff()
@@ -118,7 +123,7 @@ public class JobTests
 	public void StartShowsTheHudAndPutsTheCameraInPlay()
 	{
 		Level();
-		Assert.Equal(1, log.ToString().Split('\n').Count(l => l == "skybox day sky" || l == "skybox night sky"));
+		Assert.Equal(1, Count("skybox day sky") + Count("skybox night sky"));
 		Assert.False(Visible("Start") || Visible("StartSprite"));
 		Assert.True(Visible("Left") && Visible("Right") && Visible("Move") && Visible("Look") && Visible("Fire") && Visible("Target"));
 		Transform camera = GameObject.Find("Main Camera").transform;

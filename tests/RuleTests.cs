@@ -1,36 +1,18 @@
-using System;
-using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 /// <summary>The rules that the jobs rest on: the magazine, the hits each target takes, the end-screen hint.</summary>
-public class RuleTests
+public class RuleTests : HostTest
 {
-	readonly StringWriter log = new StringWriter();
+	public RuleTests() => Level();
 
-	public RuleTests()
-	{
-		Console.SetError(log);
-		Console.SetOut(new StringWriter());
-		Paused.ispaused = false;
-		Host.Start();
-		foreach (string line in new[] { "click Play", "click Ready", "click Start" }) Host.Run(line);
-	}
-
-	static void Run(params string[] lines)
-	{
-		foreach (string line in lines) Host.Run(line);
-	}
-
-	static string Bullets => GameObject.Find("Bullets").GetComponent<dfLabel>().Text;
-	static bool Dead(string enemy) => !GameObject.Find(enemy).transform.FindChild("AI").gameObject.activeSelf;
-	int Count(string line) => log.ToString().Split('\n').Count(l => l.Trim() == line);
+	static string Bullets => Text("Bullets");
+	static bool Dead(string enemy) => !Find<Transform>(enemy).FindChild("AI").gameObject.activeSelf;
 
 	[Fact]
 	public void TenShotsAMagazineHitOrMissThenOnlyEmptyClicks()
 	{
-		dfTweenFloat flash = GameObject.Find("Relod").GetComponent<dfTweenFloat>();
+		dfTweenFloat flash = Find<dfTweenFloat>("Relod");
 		for (int i = 0; i < 8; i++) Run("aim EndView", "click Fire");
 		Assert.Equal("6 X", Bullets);
 		Assert.False(flash.IsPlaying);
@@ -60,7 +42,7 @@ public class RuleTests
 		Assert.True(GameObject.Find("Barrels"));
 		Run("click Fire");
 		Assert.False(GameObject.Find("Barrels"));
-		Assert.True(GameObject.Find("Spawn0") && !GameObject.Find("End").GetComponent<BoxCollider>().enabled);
+		Assert.True(GameObject.Find("Spawn0") && !Find<BoxCollider>("End").enabled);
 	}
 
 	[Fact]
@@ -71,7 +53,7 @@ public class RuleTests
 		{
 			Enemyfacing.killed_enemies = kills;
 			Run("wait 0.1");
-			Assert.Equal(hint, GameObject.Find("EndText").GetComponent<dfLabel>().Text);
+			Assert.Equal(hint, Text("EndText"));
 		}
 	}
 }
