@@ -267,14 +267,14 @@ namespace UnityEngine
 
 		static void Triggers()
 		{
-			List<Collider> all = new List<Collider>();
-			foreach (Collider c in Object.FindObjectsOfType<Collider>())
+			List<BoxCollider> all = new List<BoxCollider>();
+			foreach (BoxCollider c in Object.FindObjectsOfType<BoxCollider>())
 				if (c.enabled) all.Add(c);
-			foreach (Collider trigger in all)
+			foreach (BoxCollider trigger in all)
 				if (trigger.isTrigger)
-					foreach (Collider other in all)
+					foreach (BoxCollider other in all)
 					{
-						if (other == trigger || !((BoxCollider)trigger).Contains(other.transform.position))
+						if (other == trigger || !trigger.Contains(other.transform.position))
 							inside.Remove((trigger, other));
 						else if (inside.Add((trigger, other)))
 							Message(trigger.gameObject, "OnTriggerEnter", other);
