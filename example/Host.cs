@@ -250,7 +250,7 @@ public static class Host
 		Enemy("Enemy", "enemy", 0, 20, model);
 		Enemy("Enemy1", "enemy1", -20, 0, model).AddComponent<RunTowardsPlayer>().player = model;
 		Enemy("Enemy2", "enemy2", 15, 15, model).AddComponent<RunTowardsPlayer1>().player = model;
-		Enemy("Enemy17", "Untagged", 0, -20, model);
+		Enemy("Enemy17", "enemy", 0, -20, model);
 		Box("Tanker", -10, 1, 10);
 		Box("Barrels", 15, 1, 9);
 		GameObject blastEnemy = Make("BlastEnemy", -11, 1, 12);

@@ -1,6 +1,7 @@
 using RAIN.Perception;
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 using RAIN.Animation;
 using RAIN.BehaviorTrees;
 
@@ -63,6 +64,7 @@ public class FireRay : MonoBehaviour {
 	public static bool killed=false;
 	public static bool killed1=false;
 	int count1=0;
+	Dictionary<GameObject,int> enemyHits=new Dictionary<GameObject,int>();
 	int rand;
 	int dest_count = 0;
 	int dest_count1=0;
@@ -146,10 +148,11 @@ public class FireRay : MonoBehaviour {
 					enemy_hit=true;
 					die_anim=true;
 					audio.PlayOneShot(enemydie);
+					enemyHits.TryGetValue(hit.collider.gameObject,out count1);
 					count1++;
 					enemy= hit.collider.gameObject;
-					// A plain "enemy" takes two hits; count1 is one counter for the whole script,
-					// so the two hits may land on different enemies.
+					// A plain "enemy" takes two hits, counted for each enemy.
+					enemyHits[enemy]=count1;
 					if(count1==2)
 					{
 						Instantiate(blood,hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal));
@@ -200,7 +203,7 @@ public class FireRay : MonoBehaviour {
 					cc1 = 2;
 					cc1_c = 2;
 					Instantiate(blood,hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal));
-					if(!enemy2.animation.IsPlaying("Daying_on_belt"))
+					if(!enemy2.animation.IsPlaying("Daying_on_back"))
 						enemy2.animation.Play("Daying_on_back");
 					killed1=true;
 					enemy_die = true;
@@ -212,8 +215,7 @@ public class FireRay : MonoBehaviour {
 			}
 			// A press is one shot, whether the ray hits or misses.
 			Fire.fire=false;
-			// hit keeps the last successful raycast, so a miss can count another hit on the Tanker
-			// or Barrels that were struck earlier.
+			// A miss leaves hit empty, so only a shot that strikes the Tanker or Barrels counts here.
 			if(hit.collider != null && hit.collider.name=="Tanker")
 			{
 				dest_count++;

@@ -68,7 +68,6 @@ public class LevelComplete : MonoBehaviour {
 	void GameOver()
 	{
 		LoadingPanel.gameObject.SetActive(false);
-		// One Lerp call at 0.02*deltaTime moves the camera only a tiny fraction toward pointle.
-		camera.transform.position=Vector3.Lerp(camera.transform.position,pointle.transform.position,.02f * Time.deltaTime);
+		camera.transform.position=pointle.transform.position;
 	}
 }

@@ -30,9 +30,7 @@ public class PlayerHit : MonoBehaviour {
 	}
 	void Update ()
 	{ 
-		// Time.time counts from startup, not from the start of the level, so the minutes shown
-		// include earlier scenes.
-		time=Time.time/60;	
+		time=Time.timeSinceLevelLoad/60;	
 		timelbl.GetComponent<dfLabel>().Text=time.ToString("F1")+" m";
 		if(Medikit.healthful)
 		{

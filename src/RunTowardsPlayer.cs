@@ -35,8 +35,7 @@ public class RunTowardsPlayer : MonoBehaviour {
 				transform.LookAt(player.transform.position);
 				gameObject.transform.position = Vector3.Lerp(transform.position,player.transform.position, .25f * Time.deltaTime);
 			}
-			// Only the x offset is tested, so the closeness check ignores distance along y and z.
-			if(position.x <= 3.6)
+			if(position.magnitude <= 3.6)
 			{
 				if(FireRay.cc!=2)
 				StartCoroutine(wait());

@@ -32,8 +32,7 @@ public class RunTowardsPlayer1 : MonoBehaviour {
 				transform.LookAt(player.transform.position);
 				gameObject.transform.position = Vector3.Lerp(transform.position,player.transform.position, .2f * Time.deltaTime);
 			}
-			// Only the x offset is tested, like RunTowardsPlayer, but with a 5.6 threshold.
-			if(position.x <= 5.6)
+			if(position.magnitude <= 5.6)
 			{
 				if(FireRay.cc1!=2)
 					StartCoroutine(wait());

@@ -302,6 +302,7 @@ namespace UnityEngine
 			dying.Clear();
 			inside.Clear();
 			Application.loadedLevel = level;
+			Time.levelLoaded = Time.time;
 			Debug.Log("level " + level + " loaded");
 			Application.builder(level);
 		}
@@ -327,6 +328,8 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float time, deltaTime, timeScale = 1f;
+		internal static float levelLoaded;
+		public static float timeSinceLevelLoad => time - levelLoaded;
 	}
 
 	public static class Input

@@ -137,8 +137,8 @@ public class JobTests : HostTest
 	public void FireShootsOncePerPressAndAnEnemyDiesOnTheSecondHit()
 	{
 		Level();
-		Run("aim Enemy", "click Fire");
-		Assert.Equal("27 X", Text("Bullets"));
+		Run("aim Enemy17", "click Fire", "aim Enemy", "click Fire");
+		Assert.Equal("24 X", Text("Bullets"));
 		Assert.True(GameObject.Find("BulletHole(Clone)") && GameObject.Find("MuzzleFlash(Clone)"));
 		Assert.True(Find<Transform>("Enemy").FindChild("AI").gameObject.activeSelf);
 		Run("click Fire");
@@ -191,7 +191,7 @@ public class JobTests : HostTest
 	{
 		Level();
 		Run("aim Enemy", "click Fire", "wait 1");
-		Assert.True(Find<Animation>("Enemy1").IsPlaying("Fire_Runing"));
+		Assert.True(Find<Animation>("Enemy1").IsPlaying("Fire_Runing") && Find<Animation>("Enemy2").IsPlaying("Fire_Runing"));
 		Assert.True(Find<Transform>("Enemy1").position.x > -19);
 		Run("walk ExplosionPoint1");
 		Assert.Equal(0.95f, Health, 3);
@@ -200,6 +200,8 @@ public class JobTests : HostTest
 		Assert.False(Visible("BloodSplash"));
 		Run("walk Enemy2", "wait 0.5");
 		Assert.Equal(0.85f, Health, 3);
+		Run("walk Spwan", "wait 0.5");
+		Assert.True(Find<Animation>("Enemy1").IsPlaying("Fire_Runing"));
 	}
 
 	[Fact]
