@@ -54,7 +54,7 @@ public class PlayerHit : MonoBehaviour {
 		// SecretButton.check turns off death entirely. The ad Invoke repeats every frame, but
 		// Once2 limits it to one show.
 		if(healthbar.Value<=0 && !SecretButton.check){
-					Invoke("HeyzabAd",.3f);
+					Invoke("HeyzapAd",.3f);
 				if(once)
 				{
 					LevelComplete.LoadingPanel.gameObject.SetActive(true);
@@ -80,7 +80,7 @@ public class PlayerHit : MonoBehaviour {
 		this.gameObject.SetActive(false);
 		target.IsVisible=false;
 	}
-	void HeyzabAd()
+	void HeyzapAd()
 	{
 		if(HZVideoAd.isAvailable() && Once2)
 		{
