@@ -10,10 +10,10 @@ public class FireRay : MonoBehaviour {
 	public dfLabel messagelbl;
 	string message;
 	char[] ch_msg;
-	public static int cc1;
-	public static int cc1_c;
-	public static int cc_c;
-	public static int cc = 0;
+	public static int enemy2_shot;
+	public static int enemy2_dying;
+	public static int enemy1_dying;
+	public static int enemy1_shot = 0;
 	Vector3 point;
 	Vector3 position;
 	public float speed;
@@ -63,15 +63,15 @@ public class FireRay : MonoBehaviour {
 	public static int count=0;
 	public static bool killed=false;
 	public static bool killed1=false;
-	int count1=0;
+	int hit_count=0;
 	Dictionary<GameObject,int> enemyHits=new Dictionary<GameObject,int>();
 	int rand;
-	int dest_count = 0;
-	int dest_count1=0;
+	int tanker_hits = 0;
+	int barrel_hits=0;
 	int once=0;
-	int c = 0;
+	int alert_hits = 0;
 	public static bool newWave = false;
-	int num = 0;
+	int spawn_once = 0;
 
 	
 	/// <summary>
@@ -88,12 +88,12 @@ public class FireRay : MonoBehaviour {
 		die_anim = false;
 		enemy_hit = false;
 		count = 0;
-		dest_count = 0;
-		dest_count1 = 0;
+		tanker_hits = 0;
+		barrel_hits = 0;
 		Enemyfacing.killed_enemies = 0;
 		portal = GameObject.Find("GreenPortal(Clone)" );
 		newWave = false;
-		num = 0;
+		spawn_once = 0;
 	}
 
 	void Update () {
@@ -148,12 +148,12 @@ public class FireRay : MonoBehaviour {
 					enemy_hit=true;
 					die_anim=true;
 					audio.PlayOneShot(enemydie);
-					enemyHits.TryGetValue(hit.collider.gameObject,out count1);
-					count1++;
+					enemyHits.TryGetValue(hit.collider.gameObject,out hit_count);
+					hit_count++;
 					enemy= hit.collider.gameObject;
 					// A plain "enemy" takes two hits, counted for each enemy.
-					enemyHits[enemy]=count1;
-					if(count1==2)
+					enemyHits[enemy]=hit_count;
+					if(hit_count==2)
 					{
 						Instantiate(blood,hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal));
 						if(rand==1){
@@ -169,7 +169,7 @@ public class FireRay : MonoBehaviour {
 						AI = enemy.gameObject.transform.FindChild ("AI").gameObject;
 						AI.gameObject.SetActive (false);
 						Destroy (enemy,4f);
-						count1=0;
+						hit_count=0;
 					}
 				}
 				if(hit.collider.tag=="enemy1")
@@ -177,10 +177,10 @@ public class FireRay : MonoBehaviour {
 					audio.PlayOneShot(enemydie);
 					enemy1= hit.collider.gameObject;
 					enemy_hit=false;
-					// cc/cc_c == 2 tells RunTowardsPlayer that this enemy was shot;
-					// RunTowardsPlayer1 reads cc1/cc1_c the same way.
-					cc = 2;
-					cc_c = 2;
+					// enemy1_shot/enemy1_dying == 2 tells RunTowardsPlayer that this enemy was shot;
+					// RunTowardsPlayer1 reads enemy2_shot/enemy2_dying the same way.
+					enemy1_shot = 2;
+					enemy1_dying = 2;
 					Instantiate(blood,hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal));
 					if(!enemy1.animation.IsPlaying("Daying_on_back"))
 						enemy1.animation.Play("Daying_on_back");
@@ -200,8 +200,8 @@ public class FireRay : MonoBehaviour {
 					}
 					enemy2= hit.collider.gameObject;
 					die_anim=false;
-					cc1 = 2;
-					cc1_c = 2;
+					enemy2_shot = 2;
+					enemy2_dying = 2;
 					Instantiate(blood,hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal));
 					if(!enemy2.animation.IsPlaying("Daying_on_back"))
 						enemy2.animation.Play("Daying_on_back");
@@ -218,11 +218,11 @@ public class FireRay : MonoBehaviour {
 			// A miss leaves hit empty, so only a shot that strikes the Tanker or Barrels counts here.
 			if(hit.collider != null && hit.collider.name=="Tanker")
 			{
-				dest_count++;
+				tanker_hits++;
 				tanker = hit.collider.gameObject;
 				// The Tanker explodes on its 3rd hit; this opens the End trigger and portal and
 				// turns on every spawner.
-				if(dest_count==3)
+				if(tanker_hits==3)
 				{
 					Destroy (Instantiate (explosion, expolsionPoint.transform.position,expolsionPoint.transform.rotation),3f);
 					if(blast_enemy)
@@ -240,16 +240,16 @@ public class FireRay : MonoBehaviour {
 					spwn3.SetActive(true);
 					spawn1.SetActive(true);
 					Destroy(tanker);
-					dest_count=0;
+					tanker_hits=0;
 				}
 			}
 			if(hit.collider != null && hit.collider.name=="Barrels")
 			{
-				dest_count1++;
+				barrel_hits++;
 				barrel=hit.collider.gameObject;
 				// Barrels explode on their 2nd hit; this starts the spawners but leaves the level
 				// end closed.
-				if(dest_count1==2)
+				if(barrel_hits==2)
 				{
 					Destroy (Instantiate (explosion, explP.transform.position,explP.transform.rotation),2f);
 					if(blast_enemy)
@@ -265,14 +265,14 @@ public class FireRay : MonoBehaviour {
 					spwn2.SetActive(true);
 					spwn3.SetActive(true);
 					Destroy(barrel);
-					dest_count1=0;
+					barrel_hits=0;
 				}
 			}
 			if(hit.collider != null && (hit.collider.name=="Barrels" || hit.collider.name=="Tanker")){
-				c++;
+				alert_hits++;
 				// The alert message appears once per scene, after 3 hits shared between Barrels
 				// and Tanker.
-				if(c == 3 && once == 0)
+				if(alert_hits == 3 && once == 0)
 				{
 					messagelbl.Text = string.Empty;
 					ch_msg = null;
@@ -280,17 +280,17 @@ public class FireRay : MonoBehaviour {
 					ch_msg = message.ToCharArray();
 					StartCoroutine(waitmessage());
 					once = 1;
-					c = 0;
+					alert_hits = 0;
 				}
 			}
-			// num ensures the three spawners get UpdateKilled(3) only once, however many times
+			// spawn_once ensures the three spawners get UpdateKilled(3) only once, however many times
 			// Enemy17 is hit.
-			if(hit.collider != null && hit.collider.name=="Enemy17" && num == 0)
+			if(hit.collider != null && hit.collider.name=="Enemy17" && spawn_once == 0)
 			{
 				GameObject.Find("Spwan").SendMessage("UpdateKilled" , 3 , SendMessageOptions.DontRequireReceiver);
 				GameObject.Find("Spwan1").SendMessage("UpdateKilled" , 3 , SendMessageOptions.DontRequireReceiver);
 				GameObject.Find("Spwan2").SendMessage("UpdateKilled" , 3 , SendMessageOptions.DontRequireReceiver);	
-				num = 1;
+				spawn_once = 1;
 			}
 		}
 		// Magazine is empty: play the reload voice unless a clip is already playing, plus an

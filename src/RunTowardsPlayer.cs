@@ -18,8 +18,8 @@ public class RunTowardsPlayer : MonoBehaviour {
 	void Start () {
 		enemy_killed = 0;
 		FireRay.enemy_hit=false;
-		FireRay.cc = 0;
-		FireRay.cc_c = 0;
+		FireRay.enemy1_shot = 0;
+		FireRay.enemy1_dying = 0;
 		FireRay.killed=false;
 	}
 
@@ -37,10 +37,10 @@ public class RunTowardsPlayer : MonoBehaviour {
 			}
 			if(position.magnitude <= 3.6)
 			{
-				if(FireRay.cc!=2)
+				if(FireRay.enemy1_shot!=2)
 				StartCoroutine(wait());
-				// Dies only when FireRay marked a hit (cc and cc_c both 2) and killed is false.
-				if(FireRay.cc==2  && FireRay.cc_c==2 && !FireRay.killed)
+				// Dies only when FireRay marked a hit (enemy1_shot and enemy1_dying both 2) and killed is false.
+				if(FireRay.enemy1_shot==2  && FireRay.enemy1_dying==2 && !FireRay.killed)
 				{
 					count++;
 					if(!animation.IsPlaying("Daying_on_back"))
@@ -70,8 +70,8 @@ public class RunTowardsPlayer : MonoBehaviour {
 	IEnumerator dieWait()
 	{
 		yield return new WaitForSeconds(6f);
-		// After 6 s cc_c becomes 1, so the death condition stops matching for later frames.
-		FireRay.cc_c=1;
+		// After 6 s enemy1_dying becomes 1, so the death condition stops matching for later frames.
+		FireRay.enemy1_dying=1;
 	}
 
 }

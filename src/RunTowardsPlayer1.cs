@@ -11,13 +11,13 @@ public class RunTowardsPlayer1 : MonoBehaviour {
 	int count=0;
 	public static int enemy_killed1 = 0;
 	/// <summary>
-	/// Resets FireRay's die_anim, cc1, cc1_c and killed1, which this enemy type reads.
+	/// Resets FireRay's die_anim, enemy2_shot, enemy2_dying and killed1, which this enemy type reads.
 	/// </summary>
 	void Start () {
 		enemy_killed1 = 0;
 		FireRay.die_anim=false;
-		FireRay.cc1 = 0;
-		FireRay.cc1_c = 0;
+		FireRay.enemy2_shot = 0;
+		FireRay.enemy2_dying = 0;
 		FireRay.killed1=false;
 	}
 	void Update () {
@@ -34,9 +34,9 @@ public class RunTowardsPlayer1 : MonoBehaviour {
 			}
 			if(position.magnitude <= 5.6)
 			{
-				if(FireRay.cc1!=2)
+				if(FireRay.enemy2_shot!=2)
 					StartCoroutine(wait());
-				if(FireRay.cc1==2 && FireRay.cc1_c==2 && !FireRay.killed1)
+				if(FireRay.enemy2_shot==2 && FireRay.enemy2_dying==2 && !FireRay.killed1)
 				{
 					if(!animation.IsPlaying("Daying_on_back"))
 						animation.Play("Daying_on_back");
@@ -66,7 +66,7 @@ public class RunTowardsPlayer1 : MonoBehaviour {
 		// This resets after 2 s instead of RunTowardsPlayer's 6 s, which limits how long the death
 		// condition holds.
 		yield return new WaitForSeconds(2f);
-		FireRay.cc1_c=1;
+		FireRay.enemy2_dying=1;
 	}
 	
 }
