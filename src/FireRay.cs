@@ -130,7 +130,6 @@ public class FireRay : MonoBehaviour {
 			count=count+1;
 			bulletLabel.GetComponent<dfLabel>().Text=bullet_count.ToString()+ " X";
 			
-			Ray ray=new Ray(new Vector3(transform.position.x,transform.position.y,transform.position.z-0.9f),transform.forward);
 			// The hit test runs from the camera's centre rather than the gun, so hits land on the
 			// on-screen target.
 			if(Physics.Raycast(camera.transform.position,camera.transform.forward ,out hit))

@@ -69,7 +69,7 @@ public class PlayerHit : MonoBehaviour {
 		this.gameOver.IsVisible=true;
 		this.gameOver.Opacity=.7f;
 		this.gameOver.GetComponent<dfTweenFloat>().Play();
-		killlbl.GetComponent<dfLabel>().Text=string.Empty+Enemyfacing.killed_enemies;
+		killlbl.GetComponent<dfLabel>().Text=Enemyfacing.killed_enemies.ToString();
 		blood.IsVisible=false;
 		bloodEnd.IsVisible=true;
 		over=true;

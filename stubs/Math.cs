@@ -1,4 +1,4 @@
-// Stand-in for the engine's (UnityEngine) vectors, rotations, rays and colours: real maths, only the
+// Stand-in for the engine's (UnityEngine) vectors, rotations, ray hits and colours: real maths, only the
 // members that src/ and the engine stand-in use.
 using System;
 
@@ -71,16 +71,6 @@ namespace UnityEngine
 			Vector3 u = new Vector3(q.x, q.y, q.z);
 			Vector3 t = 2f * Vector3.Cross(u, v);
 			return v + q.w * t + Vector3.Cross(u, t);
-		}
-	}
-
-	public struct Ray
-	{
-		public Vector3 origin, direction;
-		public Ray(Vector3 origin, Vector3 direction)
-		{
-			this.origin = origin;
-			this.direction = direction.normalized;
 		}
 	}
 
