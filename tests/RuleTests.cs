@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on: the magazine, the hits each target takes, the end-screen hint.</summary>
+/// <summary>The rules that play rests on: the magazine, the hits each target takes, the end-screen hint.</summary>
 public class RuleTests : HostTest
 {
 	public RuleTests() => Level();

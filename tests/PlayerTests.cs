@@ -33,8 +33,8 @@ public abstract class HostTest
 	protected int Count(string line) => log.ToString().Split('\n').Count(l => l.Trim() == line);
 }
 
-/// <summary>Each job as a player runs it from the host, checked on the game's own state.</summary>
-public class JobTests : HostTest
+/// <summary>What a player does, run from the host and checked on the game's own state.</summary>
+public class PlayerTests : HostTest
 {
 	static float Health => Find<dfProgressBar>("Health").Value;
 	static int Soldiers => UnityEngine.Object.FindObjectsOfType<Enemyfacing>().Count(e => e.name == "Soldier(Clone)");
