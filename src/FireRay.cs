@@ -168,7 +168,6 @@ public class FireRay : MonoBehaviour {
 						AI = enemy.gameObject.transform.FindChild ("AI").gameObject;
 						AI.gameObject.SetActive (false);
 						Destroy (enemy,4f);
-						hit_count=0;
 					}
 				}
 				if(hit.collider.tag=="enemy1")
